@@ -417,7 +417,7 @@ namespace KantanEcomapCore
 					// A click can finish the line (for example the second point of a frame), which
 					// returns the canvas to None. The palette and status text are then reset here.
 					if (!canvas.AddLinePoint(e.Location)) SystemSounds.Beep.Play();
-					if (canvas.Mode == CanvasMode.None)
+					if (canvas.Mode == CanvasMode.Normal)
 					{
 						linePalette.ChangeMode(false);
 						statusLabel.Text = "";
@@ -466,11 +466,11 @@ namespace KantanEcomapCore
 			// The form receives keys first because KeyPreview is set. Delete, undo and redo act
 			// only when no line or handle operation is in progress. Escape cancels whichever mode
 			// is active.
-			if (canvas.Mode == CanvasMode.None && !e.Control && !e.Shift && e.KeyCode == Keys.Delete)
+			if (canvas.Mode == CanvasMode.Normal && !e.Control && !e.Shift && e.KeyCode == Keys.Delete)
 			{
 				if (!canvas.RemoveSelectObject()) SystemSounds.Beep.Play();
 			}
-			else if (canvas.Mode == CanvasMode.None && !e.Control && !e.Shift && e.KeyCode == Keys.Escape)
+			else if (canvas.Mode == CanvasMode.Normal && !e.Control && !e.Shift && e.KeyCode == Keys.Escape)
 			{
 				canvas.UnselectAllObject();
 			}
@@ -488,11 +488,11 @@ namespace KantanEcomapCore
 			{
 				canvas.UndoLinePoint();
 			}
-			else if (canvas.Mode == CanvasMode.None && e.Control && !e.Shift && e.KeyCode == Keys.Z)
+			else if (canvas.Mode == CanvasMode.Normal && e.Control && !e.Shift && e.KeyCode == Keys.Z)
 			{
 				if (!canvas.Undo()) SystemSounds.Beep.Play();
 			}
-			else if (canvas.Mode == CanvasMode.None && e.Control && !e.Shift && e.KeyCode == Keys.Y)
+			else if (canvas.Mode == CanvasMode.Normal && e.Control && !e.Shift && e.KeyCode == Keys.Y)
 			{
 				if (!canvas.Redo()) SystemSounds.Beep.Play();
 			}
@@ -632,7 +632,7 @@ namespace KantanEcomapCore
 			ImgHelper.SaveImg(img, fileName, type);
 
 			//破棄
-			ImgHelper.RunDispose(img);
+			ImgHelper.RunDispose(img, null);
 
 			return true;
 		}

@@ -16,7 +16,7 @@ namespace KantanEcomapCore.Objects
         public string ObjectId => _objectId;
 
         /// <summary>オブジェクトの状態</summary>
-        protected ObjectState _state = ObjectState.Normal;
+        protected ObjectState _state = ObjectState.None;
         /// <summary>オブジェクトの状態</summary>
         public ObjectState State => _state;
 
@@ -108,7 +108,7 @@ namespace KantanEcomapCore.Objects
         /// <param name="select">選択中であるか</param>
         public void SelectObject(bool select)
         {
-            _state = select ? ObjectState.Selected : ObjectState.Normal;
+            _state = select ? ObjectState.Selected : ObjectState.None;
         }
 
         /// <summary>マウスオーバー処理</summary>
@@ -118,7 +118,7 @@ namespace KantanEcomapCore.Objects
             // Selection has priority: hovering does not replace the Selected state, and leaving a
             // selected object keeps it selected.
             if (ObjectState.Selected == _state) return;
-            _state = enter ? ObjectState.Over : ObjectState.Normal;
+            _state = enter ? ObjectState.Over : ObjectState.None;
         }
 
         /// <summary>枠線の描画</summary>

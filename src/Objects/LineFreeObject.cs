@@ -104,7 +104,7 @@ namespace KantanEcomapCore.Objects
             path.Reset();
             // Fence and FenceStraight close the shape through the first point. ContinuousCurve and
             // ContinuousStraight stay open.
-            if (this._lineFreeType == LineFreeType.Fence)
+            if (this._lineFreeType == LineFreeType.FenceCurve)
             {
                 path.AddClosedCurve(_linePoints.ToArray());
             }
@@ -219,7 +219,7 @@ namespace KantanEcomapCore.Objects
             }
             else
             {
-                if (lineFreeType == LineFreeType.Fence)
+                if (lineFreeType == LineFreeType.FenceCurve)
                 {
                     g.DrawClosedCurve(pen, pointList.ToArray());
                 }
@@ -258,7 +258,7 @@ namespace KantanEcomapCore.Objects
                 return false;
             }
 
-            if (lineFreeType == LineFreeType.Fence && linePoints.Count < 3)
+            if (lineFreeType == LineFreeType.FenceCurve && linePoints.Count < 3)
             {
                 return false;
             }
