@@ -100,7 +100,7 @@ namespace KantanEcomapCore
             ToolStrip toolStrip = null;
 
             // The toolbar is found by scanning the dialog's own controls. If none is found,
-            // nothing is customised.
+            // one is added.
             foreach (Control ctl in Controls)
             {
                 if (ctl is ToolStrip)
@@ -110,7 +110,11 @@ namespace KantanEcomapCore
             }
             if (toolStrip == null)
             {
-                return;
+                // Mono's dialog has a ToolBar instead: a strip with a print button of its own
+                // takes the place of the missing one.
+                toolStrip = new ToolStrip();
+                toolStrip.Items.Add(new ToolStripButton("印刷"));
+                Controls.Add(toolStrip);
             }
             toolStrip.Height = 30;
             int idx = 0;
@@ -226,6 +230,8 @@ namespace KantanEcomapCore
                 if (_page == 1)
                 {
                     Rectangle printBounds = Rectangle.Ceiling(e.PageSettings.PrintableArea);
+                    // Mono (CUPS) reports no printable area; the whole page stands in for it there.
+                    if (printBounds.IsEmpty) printBounds = e.PageBounds;
                     // For real printing the origin is set to 0,0 because the printer graphics
                     // already start at the printable area. The preview keeps the hard-margin
                     // offset so it lines up with the printed output.
@@ -323,6 +329,9 @@ namespace KantanEcomapCore
                     // The flag is raised only while Print runs, so that PrintPage uses printer
                     // coordinates during that time.
                     _print = true;
+                    // Mono's preview leaves its own controller on the document; this is the
+                    // printer's default one.
+                    printDialog.Document.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                     printDialog.Document.Print();
                     _print = false;
                 }
