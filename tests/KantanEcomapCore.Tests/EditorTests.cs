@@ -13,6 +13,23 @@ namespace KantanEcomapCore.Tests
     /// <summary>J6-J10, J17, J19: the editor behind the activation check, and the canvas rules.</summary>
     public class EditorTests
     {
+        private static void Call(Control control, string name, MouseEventArgs e) => Ui.Call(control, name, e);
+
+        [Fact]
+        public void ArrowHeadsSitOnTheEndsOfARelationLine()
+        {
+            using (var editor = new Editor())
+            {
+                editor.Canvas.ChangeDrawLineMode(LineRelationType.Relation1, LineArrow.Both, 1, LineType.Solid);
+                editor.Canvas.AddLinePoint(new Point(100, 200));
+                editor.Canvas.AddLinePoint(new Point(300, 200));
+
+                // Each head is 18 px long and opens 30 degrees either side: 9 px above and below.
+                Rectangle bounds = Ui.Field<List<LineObject>>(editor.Canvas, "_lines").Single().Bounds;
+                Assert.Equal(new Rectangle(100, 191, 201, 19), bounds);
+            }
+        }
+
         private static List<Point> DrawPoints(Editor editor) => Ui.Field<List<Point>>(editor.Canvas, "_drawLinePoints");
 
         [Fact]
@@ -37,7 +54,6 @@ namespace KantanEcomapCore.Tests
             using (var editor = new Editor())
             {
                 editor.DropIcon(0, new Point(30, 30));
-                Cursor.Position = editor.Get<IconPalette>("iconPalette").PointToScreen(new Point(100, 200));
                 Ui.Down(editor.Get<IconPalette>("iconPalette"), new Point(10, 10));
                 Ui.Pump(150);
                 Assert.Single(editor.Data.IconSaves);
@@ -51,6 +67,15 @@ namespace KantanEcomapCore.Tests
                 editor.DropIcon(2, new Point(40, 40));
                 IconSave replaced = Assert.Single(editor.Data.IconSaves);
                 Assert.Equal("3", replaced.Id);
+
+                // On a canvas scrolled to the right a drop lands on the cell under the pointer.
+                editor.Canvas.ResizeCanvas(SysConst.CanvasWideBigSize);
+                editor.Canvas.AutoScrollPosition = new Point(1008, 0);
+                editor.DropIcon(4, new Point(30, 30));
+                Assert.Contains(editor.Data.IconSaves, i => i.Id == "5" && i.IconX == 21 && i.IconY == 0);
+                editor.Canvas.AutoScrollPosition = Point.Empty;
+                editor.Canvas.ResizeCanvas(SysConst.CanvasSmallSize);
+                Assert.Single(editor.Data.IconSaves);
 
                 editor.DropIcon(3, new Point(10 * 48 + 5, 5));
                 editor.MakeText("外に出る");
@@ -110,8 +135,8 @@ namespace KantanEcomapCore.Tests
 
                 // A frame by two clicks, and a fixed-size one by one click.
                 editor.StartLine("radModeFrame", "radFrameSquare");
-                Ui.Click(canvas, new Point(300, 300));
                 Ui.Click(canvas, new Point(400, 360));
+                Ui.Click(canvas, new Point(300, 300));
                 editor.StartLine("radModeFrame", "radFrameEllipseSmall");
                 Ui.Click(canvas, new Point(500, 100));
                 LineFrameSave[] frames = editor.Data.LineSaves.OfType<LineFrameSave>().ToArray();
@@ -209,6 +234,15 @@ namespace KantanEcomapCore.Tests
                 Ui.Click(canvas, new Point(300, 350));
                 Ui.Key(editor.Form, Keys.Escape);
                 Assert.Empty(Ui.Field<List<BaseObject>>(canvas, "_selected"));
+
+                // A drag over empty canvas selects what lies wholly inside it.
+                Ui.Down(canvas, new Point(120, 30));
+                Call(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 460, 380, 0));
+                Call(canvas, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 460, 430, 0));
+                Assert.Equal(2, Ui.Field<List<BaseObject>>(canvas, "_selected").Count);
+                Ui.Key(editor.Form, Keys.Delete);
+                Assert.Empty(editor.Data.IconSaves);
+                Assert.Empty(editor.Data.LineSaves);
             }
         }
 

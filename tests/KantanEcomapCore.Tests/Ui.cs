@@ -156,6 +156,7 @@ namespace KantanEcomapCore.Tests
 
         public static void Down(Control control, Point location, MouseButtons button = MouseButtons.Left)
         {
+            Cursor.Position = control.PointToScreen(location);
             Call(control, "OnMouseDown", new MouseEventArgs(button, 1, location.X, location.Y, 0));
         }
 
@@ -168,6 +169,7 @@ namespace KantanEcomapCore.Tests
         {
             var e = new MouseEventArgs(button, clicks, location.X, location.Y, 0);
             if (clicks == 1) Move(control, location);
+            Cursor.Position = control.PointToScreen(location);
             Call(control, "OnMouseDown", e);
             Call(control, clicks == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
             Call(control, "OnMouseUp", e);
@@ -212,15 +214,14 @@ namespace KantanEcomapCore.Tests
         /// <summary>Drags icon number index of the palette and drops it on this canvas point.</summary>
         public void DropIcon(int index, Point canvasPoint)
         {
-            Cursor.Position = Screen(canvasPoint);
             Ui.Down(Get<IconPalette>("iconPalette"), new Point(index % 3 * 53 + 10, index / 3 * 53 + 10));
+            Cursor.Position = Screen(canvasPoint);
             Ui.Pump(150);
         }
 
         /// <summary>Presses the mouse on a canvas point, moves it to a screen point and lets go.</summary>
         public void Drag(Point from, Point toScreen)
         {
-            Cursor.Position = Screen(from);
             Ui.Down(Canvas, from);
             Cursor.Position = toScreen;
             Ui.Pump(150);
