@@ -13,7 +13,7 @@ export XDG_CONFIG_HOME=$(mktemp -d)
 log=$XDG_CONFIG_HOME/tests.log
 cd "$top/tests/KantanEcomapCore.Tests/bin/Debug/net48"
 rc=0
-xvfb-run -a -s "-screen 0 1280x1024x24" bash -c 'openbox > /dev/null 2>&1 & sleep 1; timeout 1200 mono xunit.console.exe KantanEcomapCore.Tests.dll "$@"' run "$@" 2>&1 | tee "$log" || rc=$?
+xvfb-run -a -s "-screen 0 1280x1024x24" bash -c 'openbox > /dev/null 2>&1 & sleep 1; timeout 900 mono xunit.console.exe KantanEcomapCore.Tests.dll "$@"' run "$@" 2>&1 | tee "$log" || rc=$?
 # xunit: "Total: N, Errors: E, Failed: F, Skipped: S"
 summary=$(sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log")
 if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi

@@ -19,6 +19,7 @@ namespace KantanEcomapCore.Tests
             Assert.Null(ActivationHelper.Activation("ABCD-EFGH-IJKL", hardData, "org", "name", "kana", "100-0001", "東京都", "千代田区", "1-1", "03-0000-0000", "a@example.com", "job", "use"));
             Assert.False(ActivationHelper.Deactivation());
             Assert.Equal("", ActivationHelper.GetActivationId());
+            Assert.Throws<ArgumentException>(() => ActivationHelper.DeleteReg());
             Assert.False(ActivationHelper.CheckActivation());
         }
 

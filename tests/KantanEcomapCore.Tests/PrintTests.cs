@@ -140,6 +140,9 @@ namespace KantanEcomapCore.Tests
                     Modals accepted = Modals.Run(() => editor.Press("btnSetting"), settings =>
                     {
                         pickSmall(settings);
+                        Ui.Find<TabControl>(settings, t => true).SelectedIndex = 1;
+                        Ui.Call(Ui.Find<TextBox>(settings, t => t.Name == "txtFooterRight"), "OnEnter", EventArgs.Empty);
+                        Ui.Find<Button>(settings, b => b.Name == "btnDate").PerformClick();
                         Ui.Find<NumericUpDown>(settings, n => n.Name == "numMarginTop").Value = 2.5m;
                         Ui.Find<CheckBox>(settings, c => c.Name == "chkUpdateCheck").Checked = false;
                         Ui.Find<Button>(settings, b => b.Name == "btnOK").PerformClick();
@@ -150,6 +153,7 @@ namespace KantanEcomapCore.Tests
                     Assert.Equal(SysConst.CanvasSmallSize, editor.Canvas.CanvasSize);
                     Assert.Equal("a", Assert.Single(editor.Data.IconSaves).ObjectId);
                     Assert.Equal(2.5m, Ui.Field<PrintSetting>(editor.Form, "_printSetting").MarginTop);
+                    Assert.Equal(SysConst.HeaderFooterDate, Ui.Field<PrintSetting>(editor.Form, "_printSetting").FooterRight);
                     Assert.Equal("False", XElement.Load(SysConst.UserConfigXmlFile).Element("update_check").Value);
                 }
             }

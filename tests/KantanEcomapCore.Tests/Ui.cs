@@ -24,15 +24,21 @@ namespace KantanEcomapCore.Tests
         public static Modals Run(Action action, params Action<Form>[] answers)
         {
             var modals = new Modals();
-            var handled = new HashSet<Form>();
+            var handled = new Dictionary<Form, DateTime>();
             int next = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in new ArrayList(Application.OpenForms))
                 {
-                    if (!f.Modal || !f.Visible || handled.Contains(f) || f is MainForm || f is SplashScreen) continue;
-                    handled.Add(f);
+                    if (!f.Modal || !f.Visible || f is MainForm || f is SplashScreen) continue;
+                    if (handled.TryGetValue(f, out DateTime answeredAt))
+                    {
+                        // An answer that never arrived (or left the window open) must not hang the run.
+                        if (DateTime.Now - answeredAt > TimeSpan.FromSeconds(20)) { modals._failure = modals._failure ?? new TimeoutException(f.Text); f.Close(); }
+                        continue;
+                    }
+                    handled[f] = DateTime.Now;
                     modals.Shown.Add(Ui.Field<string>(f, "msgbox_text") ?? f.Text);
                     Action<Form> answer = next < answers.Length ? answers[next++] : (Action<Form>)(x => x.Close());
                     f.BeginInvoke(new Action(() =>
