@@ -48,9 +48,7 @@ namespace ExampleHost
             launcher.SetImageData = true;
 
             //インストーラと同じく空のレジストリキーを用意する
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RegKey) ?? Registry.LocalMachine.CreateSubKey(RegKey))
-            {
-            }
+            Registry.LocalMachine.CreateSubKey(RegKey).Close();
 
             //config.xmlは作業フォルダから読まれる
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
