@@ -86,6 +86,8 @@ namespace KantanEcomapCore.Base
             {
                 _t.Stop();
                 Visible = false;
+                // Mono does not give the focus back to the form when this window closes.
+                Form.ActiveForm?.ActiveControl?.Focus();
                 // Escape cancels the drag, so the end handler is dropped and never raised.
                 _dragEnd = null;
                 _t.Dispose();
@@ -99,6 +101,8 @@ namespace KantanEcomapCore.Base
             {
                 _t.Stop();
                 Visible = false;
+                // Mono does not give the focus back to the form when this window closes.
+                Form.ActiveForm?.ActiveControl?.Focus();
                 // The end handler runs after the window is hidden but before it is disposed.
                 if (_dragEnd != null) _dragEnd(this, EventArgs.Empty);
                 _dragEnd = null;

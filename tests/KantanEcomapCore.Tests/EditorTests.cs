@@ -45,6 +45,11 @@ namespace KantanEcomapCore.Tests
                 Assert.Equal("2", icon.Id);
                 Assert.Equal(new Point(3, 2), new Point(icon.IconX, icon.IconY));
                 Assert.True(editor.Canvas.EditStatus);
+
+                // After the drop the keys still reach the editor: Ctrl+Z takes the icon away.
+                SendKeys.SendWait("^z");
+                Ui.Pump(100);
+                Assert.Empty(editor.Data.IconSaves);
             }
         }
 
