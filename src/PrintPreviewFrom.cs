@@ -115,6 +115,10 @@ namespace KantanEcomapCore
                 toolStrip = new ToolStrip();
                 toolStrip.Items.Add(new ToolStripButton("印刷"));
                 Controls.Add(toolStrip);
+                // Mono places the preview by position under its own ToolBar only; docked last to
+                // fill, it starts below both bars.
+                PrintPreviewControl.Dock = DockStyle.Fill;
+                PrintPreviewControl.BringToFront();
             }
             toolStrip.Height = 30;
             int idx = 0;

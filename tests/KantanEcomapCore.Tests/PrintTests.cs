@@ -33,11 +33,14 @@ namespace KantanEcomapCore.Tests
                 editor.Canvas.EditStatus = false;
                 int pdfs = Pdfs();
                 var seen = new List<object>();
+                bool covered = true;
 
                 Modals modals = Modals.Run(() => editor.Press("btnPrint"),
                     preview =>
                     {
                         var frm = (PrintPreviewFrom)preview;
+                        Control page = frm.PrintPreviewControl;
+                        covered = frm.Controls.Cast<Control>().Any(c => c != page && c.Bounds.IntersectsWith(page.Bounds));
                         var paper = Ui.Field<ToolStripComboBox>(frm, "_printSizeCmb");
                         Ui.WaitFor(() => paper.Items.Count > 0, 10);
                         seen.Add(paper.Items.Count);
@@ -59,6 +62,7 @@ namespace KantanEcomapCore.Tests
                     Modals.Ok);
 
                 Assert.Equal(3, modals.Shown.Count);
+                Assert.False(covered);
                 Assert.True((int)seen[0] > 0);
                 Assert.Contains("A4", (string)seen[1]);
                 Assert.Equal(true, seen[2]);
