@@ -25,6 +25,7 @@ namespace KantanEcomapCore.Tests
         {
             var modals = new Modals();
             var handled = new Dictionary<Form, DateTime>();
+            var shown = new Dictionary<Form, DateTime>();
             int next = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -38,6 +39,10 @@ namespace KantanEcomapCore.Tests
                         if (DateTime.Now - answeredAt > TimeSpan.FromSeconds(20)) { modals._failure = modals._failure ?? new TimeoutException(f.Text); f.Close(); }
                         continue;
                     }
+                    // A user's click makes the window the active one before it acts; Mono ignores a
+                    // Close while another modal window (the print preview) is still active.
+                    if (!shown.ContainsKey(f)) shown[f] = DateTime.Now;
+                    if (Form.ActiveForm != f && DateTime.Now - shown[f] < TimeSpan.FromSeconds(5)) { f.Activate(); continue; }
                     handled[f] = DateTime.Now;
                     modals.Shown.Add(Ui.Field<string>(f, "msgbox_text") ?? f.Text);
                     Action<Form> answer = next < answers.Length ? answers[next++] : (Action<Form>)(x => x.Close());
