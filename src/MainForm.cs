@@ -573,10 +573,11 @@ namespace KantanEcomapCore
 		/// </summary>
 		private void btnImageSave_Click(object sender, EventArgs e)
 		{
+			Bitmap img = null;
 			try
 			{
 				//画像取得
-				Bitmap img = canvas.GetImg();
+				img = canvas.GetImg();
 				// The margin is added only to a real image. An empty canvas gives null and a
 				// warning.
 				if (img != null) ImgHelper.AddMargin(ref img);
@@ -593,23 +594,25 @@ namespace KantanEcomapCore
 				{
 					//保存(拡張子で判別)
 					var fileName = saveImgDialog.FileName;
-					// The extension is compared exactly as typed. Anything other than .bmp or .png
+					// The extension is compared in lower case. Anything other than .bmp or .png
 					// is saved as JPEG.
-					var ext = System.IO.Path.GetExtension(fileName);
+					var ext = System.IO.Path.GetExtension(fileName).ToLower();
 					var type = ImgType.JPEG;
 					if (ext == ".bmp") type = ImgType.BMP;
 					else if (ext == ".png") type = ImgType.PNG;
 
 					ImgHelper.SaveImg(img, fileName, type);
-
-					//イメージ廃棄
-					img.Dispose();
 				}
 			}
 			catch (Exception ex)
 			{
 				Logger.Write(Logger.Lv.Error, "画像ファイルの保存に失敗しました。 " + ex.Message);
 				Msgs.ShowErrorImgSave();
+			}
+			finally
+			{
+				//イメージ廃棄
+				img?.Dispose();
 			}
 		}
 
@@ -745,6 +748,7 @@ namespace KantanEcomapCore
 					_printSetting = frm.PrintSetting;
 					canvas.EditStatus = true;
 				}
+				frm.Dispose();
 
 				//イメージ廃棄
 				img.Dispose();
@@ -796,6 +800,8 @@ namespace KantanEcomapCore
 
 					// Any line being drawn is cancelled before the canvas size changes.
 					canvas.CancelDrawLine();
+					linePalette.ChangeMode(false);
+					statusLabel.Text = "";
 					canvas.ResizeCanvas(frm.CanvasSize);
 					_updateCheck = frm.UpdateCheck;
 

@@ -79,9 +79,9 @@ namespace KantanEcomapCore
         /// <returns></returns>
         private int GetMargin(decimal cm)
         {
-            // Divides centimetres by 2.539 and keeps hundredths. Example: 2.0 cm gives 2 / 2.539 *
-            // 100 = 78.77, which truncates to 78.
-            return (int)(cm / 2.539m * 100);
+            // Divides centimetres by 2.54 and keeps hundredths. Example: 2.0 cm gives 2 / 2.54 *
+            // 100 = 78.74, which truncates to 78.
+            return (int)(cm / 2.54m * 100);
         }
 
         private Margins GetMargins()
@@ -140,11 +140,12 @@ namespace KantanEcomapCore
             foreach (PaperSize ps in Document.PrinterSettings.PaperSizes)
             {
                 _printSizeCmb.Items.Add(ps.PaperName);
-                // The first paper name that contains "A4" is chosen as the default. If none
-                // matches, nothing is selected.
+                // The first paper name that contains "A4" is chosen as the default, for the
+                // document too. If none matches, nothing is selected.
                 if (string.IsNullOrEmpty(printSizeA4) && ps.PaperName.Contains("A4"))
                 {
                     printSizeA4 = ps.PaperName;
+                    Document.DefaultPageSettings.PaperSize = ps;
                 }
             }
             // The selection is set before the change handler is attached, so the initial choice
@@ -355,9 +356,10 @@ namespace KantanEcomapCore
                 settingForm.ShowDialog();
                 if (settingForm.IsOK)
                 {
-                    // The new settings take effect on the next redraw of the preview. The
-                    // document's page margins are not recalculated here.
+                    // The new settings, the document's page margins among them, take effect on
+                    // the next redraw of the preview.
                     _printSetting = settingForm.PrintSetting;
+                    Document.DefaultPageSettings.Margins = GetMargins();
                     _isPrintSettingOK = true;
                     PrintPreviewControl.InvalidatePreview();
                 }

@@ -41,7 +41,9 @@ namespace KantanEcomapCore.Base
             if (_borderColor != Color.Empty) {
                 // The width and height are each reduced by 1 so that the right and bottom edges
                 // fall inside the client area.
-                e.Graphics.DrawRectangle(new Pen(_borderColor), 0, 0, Width - 1, Height - 1);
+                using (Pen pen = new Pen(_borderColor)) {
+                    e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+                }
             }
         }
 

@@ -180,10 +180,10 @@ namespace KantanEcomapCore.Base
             if (_canvasMode != CanvasMode.Line) return false;
 
             LineRelationObject addLine = new LineRelationObject(Common.GetObjectId(), lineRelationType, lineArrow, lineWidth, lineType, start, end);
-            // The anchor is registered before the bounds check, so a line refused here still has
-            // been handed to the anchor manager.
-            _anchorManager.AddAnchor(addLine);
+            // The anchor is registered after the bounds check, so a line refused here is not
+            // handed to the anchor manager and the start it snapped to stays pending.
             if (!_gridRange.Contains(addLine.Bounds)) return false;
+            _anchorManager.AddAnchor(addLine);
 
             _lines.Add(addLine);
 

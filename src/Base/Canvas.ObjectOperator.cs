@@ -890,6 +890,7 @@ namespace KantanEcomapCore.Base
                     {
                         _selected.Add(clicked);
                     }
+                    RePaint();
                 }
                 else if (!_selected.Contains(clicked))
                 {
@@ -997,7 +998,7 @@ namespace KantanEcomapCore.Base
                 // ハンドル操作中
 
                 // ハンドル操作中の移動を補正
-                _drawMousePoint = PointHelper.Minus(GetHandleMousePoint(e.Location), AutoScrollPosition);
+                _drawMousePoint = GetHandleMousePoint(PointHelper.Minus(e.Location, AutoScrollPosition));
                 AnchorHover(_drawMousePoint);
                 RePaintLinePreview(true);
             }
@@ -1091,7 +1092,8 @@ namespace KantanEcomapCore.Base
             if (_canvasMode == CanvasMode.Line)
             {
                 // 線描画中は背景を色付け
-                e.Graphics.FillRectangle(new SolidBrush(SysConst.LineModeBackColor), 0, 0, maxXY.X * 48, maxXY.Y * 48);
+                using (SolidBrush brush = new SolidBrush(SysConst.LineModeBackColor))
+                    e.Graphics.FillRectangle(brush, 0, 0, maxXY.X * 48, maxXY.Y * 48);
             }
 
             // 描画範囲のグリッド範囲のみ表示する

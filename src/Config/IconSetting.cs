@@ -93,7 +93,10 @@ namespace KantanEcomapCore.Config
             _imgFile = imgFile;
             try {
                 if (File.Exists(_imgFile)) {
+                    // The image it replaces is released, and with it the lock on its file.
+                    Bitmap img = _img;
                     _img = (Bitmap)Image.FromFile(_imgFile);
+                    img.Dispose();
                 }
                 else {
                     Logger.Write(Logger.Lv.Warn, "画像ファイルの読込に失敗しました。 " + imgFile);

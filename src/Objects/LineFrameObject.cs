@@ -150,6 +150,7 @@ namespace KantanEcomapCore.Objects
 
             this.InitPath(_drawPath);
             this.InitPath(_checkPath);
+            this._checkPath.Widen(base.GetSelectBorderPen());
 
             this.ResetAnchor();
         }
@@ -215,6 +216,8 @@ namespace KantanEcomapCore.Objects
             path.Transform(matrix);
 
             g.DrawPath(this.GetPen(), path);
+            matrix.Dispose();
+            path.Dispose();
         }
 
         /// <summary>
@@ -462,6 +465,7 @@ namespace KantanEcomapCore.Objects
 
             this.InitPath(_drawPath);
             this.InitPath(_checkPath);
+            this._checkPath.Widen(base.GetSelectBorderPen());
 
             // _bounds and the anchors are rebuilt after the paths because both are derived from
             // the new _range.

@@ -151,6 +151,7 @@ namespace KantanEcomapCore.Objects
 
             this.InitPath(_drawPath);
             this.InitPath(_checkPath);
+            this._checkPath.Widen(base.GetSelectBorderPen());
         }
 
 
@@ -171,6 +172,8 @@ namespace KantanEcomapCore.Objects
             path.Transform(matrix);
 
             g.DrawPath(this.GetPen(), path); 
+            matrix.Dispose();
+            path.Dispose();
         }
 
         /// <summary>

@@ -458,9 +458,10 @@ namespace KantanEcomapCore.Objects
         public override void Draw(Graphics g, int x, int y)
         {
             // The paths are rebuilt fresh so that translating them does not move the stored
-            // _drawPaths.
+            // _drawPaths, and their arrowhead goes to a list of its own, not to _fillPaths.
             List<GraphicsPath> drawPaths = new List<GraphicsPath>();
-            InitPath(drawPaths);
+            List<GraphicsPath> fillPaths = new List<GraphicsPath>();
+            InitPath(drawPaths, fillPaths, _start, _end, _lineWidth, _lineRelationType, _lineArrow);
 
             Matrix matrix = new Matrix();
             matrix.Translate(-_bounds.X + x, -_bounds.Y + y);
@@ -470,14 +471,16 @@ namespace KantanEcomapCore.Objects
 
             foreach (GraphicsPath path in drawPaths) {
                 // The arrowhead path is built here as a new instance, so this reference check
-                // against _fillPaths only matches if InitPath added the same object to it.
-                if (_fillPaths.Contains(path)) {
+                // against fillPaths only matches because InitPath added the same object to it.
+                if (fillPaths.Contains(path)) {
                     g.FillPath(SysConst.LineBrush, path);
                 }
                 else {
                     g.DrawPath(GetPen(), path);
                 }
+                path.Dispose();
             }
+            matrix.Dispose();
         }
 
         /// <summary>
@@ -528,6 +531,7 @@ namespace KantanEcomapCore.Objects
                 else {
                     g.DrawPath(pen, path);
                 }
+                path.Dispose();
             }
         }
 

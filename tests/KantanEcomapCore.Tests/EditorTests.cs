@@ -25,8 +25,13 @@ namespace KantanEcomapCore.Tests
                 editor.Canvas.AddLinePoint(new Point(300, 200));
 
                 // Each head is 18 px long and opens 30 degrees either side: 9 px above and below.
-                Rectangle bounds = Ui.Field<List<LineObject>>(editor.Canvas, "_lines").Single().Bounds;
-                Assert.Equal(new Rectangle(100, 191, 201, 19), bounds);
+                LineObject line = Ui.Field<List<LineObject>>(editor.Canvas, "_lines").Single();
+                Assert.Equal(new Rectangle(100, 191, 201, 19), line.Bounds);
+
+                // Drawing the map into an image leaves the line's filled heads as they were.
+                editor.Canvas.GetImg().Dispose();
+                editor.Canvas.GetImg().Dispose();
+                Assert.Equal(2, Ui.Field<List<System.Drawing.Drawing2D.GraphicsPath>>(line, "_fillPaths").Count);
             }
         }
 

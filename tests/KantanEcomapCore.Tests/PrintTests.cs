@@ -49,6 +49,7 @@ namespace KantanEcomapCore.Tests
                         seen.Add(frm.Document.DefaultPageSettings.Landscape);
                         ToolStrip strip = Ui.Find<ToolStrip>(frm, s => true);
                         Press(strip, i => i.Text == "ページ設定");
+                        seen.Add(frm.Document.DefaultPageSettings.Margins.Top);
                         Press(strip, i => strip.Items.IndexOf(i) == 0);
                         frm.Close();
                     },
@@ -57,6 +58,7 @@ namespace KantanEcomapCore.Tests
                         seen.Add(Ui.Find<TabControl>(settings, t => true).TabPages.Count);
                         Ui.Find<RadioButton>(settings, r => r.Name == "radSplitPrint").Checked = true;
                         Ui.Find<TextBox>(settings, t => t.Name == "txtFooterCenter").Text = SysConst.HeaderFooterPage + "/" + SysConst.HeaderFooterPageCount;
+                        Ui.Find<NumericUpDown>(settings, n => n.Name == "numMarginTop").Value = 2.5m;
                         Ui.Find<Button>(settings, b => b.Name == "btnOK").PerformClick();
                     },
                     Modals.Ok);
@@ -67,6 +69,8 @@ namespace KantanEcomapCore.Tests
                 Assert.Contains("A4", (string)seen[1]);
                 Assert.Equal(true, seen[2]);
                 Assert.Equal(1, seen[3]);
+                // 2.5 cm is 98 hundredths of an inch.
+                Assert.Equal(98, seen[4]);
                 var printSetting = Ui.Field<PrintSetting>(editor.Form, "_printSetting");
                 Assert.False(printSetting.ResizePrint);
                 Assert.Equal("&[ページ番号]/&[ページ数]", printSetting.FooterCenter);
