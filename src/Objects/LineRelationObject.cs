@@ -168,6 +168,9 @@ namespace KantanEcomapCore.Objects
                 paths.Add(path);
                 fillPaths.Add(path);
             }
+            else {
+                path.Dispose();
+            }
 
             if (lineRelationType == LineRelationType.Relation1) {
                 InitPathRelation1(paths, arrowStart, arrowEnd, start, end);
